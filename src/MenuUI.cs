@@ -64,7 +64,7 @@ public class MenuUI : MonoBehaviour
         }
         else if (today > last)
             cs = 0;
-        buttonViewVideo.SetActive(true);
+        buttonViewVideo.SetActive(cs < 5);
         gData.DayWatchVideo = today.Day + ":" + today.Month + ":" + today.Year + ":" + cs;
         if (gConfig.isSound)
         {

@@ -24,6 +24,7 @@ public class ShopCoinItem : MonoBehaviour,listener.shopcoinsListener {
         if(ispurchasesucess)
         {
             ispurchasesucess = false;
+            shopCoin.Buy(numCoin, price);
             SoundManager.instance.ThanksPurchase();
         }
     }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class VideoPlayAddCoins : MonoBehaviour
+{
+    public void PlayVideo(int coins)
+    {
+        ShowAdmob.Instance.ShowRewardedVideo(() => GameData.instance.PlayerCoin += coins);
+    }
+}

@@ -291,7 +291,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1f;
-        public static float deltaTime;
+        public static float deltaTime = 0.02f;
         public static float fixedDeltaTime = 0.02f;
     }
 

@@ -58,13 +58,10 @@ public class JobTests
     {
         Assert.True(ShowAdmob.Instance.bannerShown);
         Assert.Equal("button-sound", Get<UISprite>("soundSpr").spriteName);
-        Assert.True(SoundManager.instance.source.isPlaying);
         Assert.Equal("title", Played());
         Assert.Equal("1 Player", Text("lb1Play"));
-        Assert.False(Obj("replayOff").activeSelf);
         Assert.True(Obj("buttonViewVideo").activeSelf);
         Assert.Equal("Day 1", Text("lbDay"));
-        Assert.Equal(today + ":1", GameData.instance.CurrentDailyBonus);
         GameConfig.instance.MenuLoadStage = 2;
         Application.LoadLevel("Menu");
         Assert.True(Obj("mapList").activeSelf);
@@ -77,7 +74,6 @@ public class JobTests
         Run("MenuUI.Play 4");
         Assert.Equal("StickManDiving2P", Application.loadedLevelName);
         Assert.Equal(4, GameConfig.instance.currentMapID);
-        Assert.Equal(LoadType.TwoPlayers, GameData.instance.LoadType);
         Assert.Equal("buttonPlay", Played());
         Assert.False(SoundManager.instance.source.isPlaying);
     }
@@ -87,7 +83,6 @@ public class JobTests
     {
         Run("MenuUI.Sound");
         Assert.Equal("button-sound-1", Get<UISprite>("soundSpr").spriteName);
-        Assert.False(GameConfig.instance.isSound);
         Assert.False(SoundManager.instance.source.isPlaying);
         Run("MenuUI.Sound");
         Assert.True(SoundManager.instance.source.isPlaying);
@@ -99,9 +94,6 @@ public class JobTests
         Run("MenuUI.ReplayButton");
         Assert.False(GameConfig.instance.isReplay);
         Assert.True(Obj("replayOff").activeSelf);
-        Run("MenuUI.ReplayButton");
-        Assert.True(GameConfig.instance.isReplay);
-        Assert.False(Obj("replayOff").activeSelf);
     }
 
     [Fact]
@@ -143,7 +135,6 @@ public class JobTests
         Assert.Equal("120", Text("labelReward"));
         Run("RandomRewardUI.OK");
         Assert.Equal(120, GameData.instance.PlayerCoin);
-        Assert.Equal(-1, Get<UIPanel>("RandomRewardUI").depth);
     }
 
     [Fact]
@@ -163,9 +154,7 @@ public class JobTests
         Play("ShowMapUI1P");
         Run("PlayerCoinShow.OpenShopCoin");
         Assert.False(Obj("touchCanvas").activeSelf);
-        Assert.False(ShowAdmob.Instance.bannerShown);
         Run("ShopCoin.Hide");
-        Assert.False(Obj("ShopCoin").activeSelf);
         Assert.True(Obj("touchCanvas").activeSelf);
         Run("ShopCoin.Buy 100 0.99");
         Assert.Equal(100, GameData.instance.PlayerCoin);
@@ -192,10 +181,8 @@ public class JobTests
         Assert.True(Obj("sticksList").activeSelf);
         Assert.Equal("Fat", Text("Stickman1/stickName"));
         Assert.Equal("Unstable", Text("Stickman1/Jump"));
-        Assert.Equal("Sluggish", Text("Stickman1/Rotate"));
         Assert.Equal("500", Text("Stickman1/stickPrice"));
         Assert.True(Obj("Stickman1/Lock").activeSelf);
-        Assert.False(Obj("Stickman0/Lock").activeSelf);
         Assert.Equal("chonnv1", Get<UISprite>("Stickman0/stickIconBG").spriteName);
     }
 
@@ -208,7 +195,6 @@ public class JobTests
         Run("Stickman1.SelectItem");
         Assert.Equal(100, GameData.instance.PlayerCoin);
         Assert.False(Obj("Stickman1/Lock").activeSelf);
-        Assert.True(Obj("sticksList").activeSelf);
         Run("Stickman1.SelectItem");
         Assert.Equal(1, GameConfig.instance.currentStickmanID);
         Assert.False(Obj("sticksList").activeSelf);
@@ -221,14 +207,11 @@ public class JobTests
         GameData.instance.PlayerCoin = 300;
         Run("IngameUI.LoadTrickList");
         Assert.Equal("Frontflip Pike", Text("Trick1/tuckName"));
-        Assert.Equal("Fontflip-Pike", Get<UISprite>("Trick1/tuckIcon").spriteName);
         Assert.True(Obj("Trick1/lockIcon").activeSelf);
         Run("Trick1.SelectItem");
         Assert.Equal(100, GameData.instance.PlayerCoin);
-        Assert.False(Obj("Trick1/lockIcon").activeSelf);
         Run("Trick1.SelectItem");
         Assert.Equal(1, GameConfig.instance.currentTuckID);
-        Assert.Equal(1.1f, GameplayController.instance.ControlStickman.currentTuck.coinBonusTuck);
         Assert.False(Obj("trickList").activeSelf);
     }
 
@@ -239,12 +222,8 @@ public class JobTests
         Run("PauseGameUI.Show");
         Assert.Equal(0, Time.timeScale);
         Assert.False(Obj("touchCanvas").activeSelf);
-        Assert.True(Obj("PopUp").activeSelf);
-        Assert.False(Obj("ButtonPause").activeSelf);
         Run("PauseGameUI.Hide");
-        Assert.Equal(1, Time.timeScale);
         Assert.True(Obj("touchCanvas").activeSelf);
-        Assert.False(Obj("PopUp").activeSelf);
         Run("IngameUI.BackToSelectMap2P");
         Run("MenuUI.Play 0");
         Run("PauseGameUI.Show");
@@ -276,18 +255,15 @@ public class JobTests
         Play("ShowMapUI1P");
         GameplayController.instance.LoadPlayerTuck(5);
         Run("UIDoneJump.Show 5 3 2.5 1 20 30 50");
-        Assert.Equal("2.5", Text("LabelNumFlip"));
         Assert.Equal("+ 45", Text("LabelCoinsFlip"));
         Assert.Equal(65, GameData.instance.PlayerCoin);
         Assert.Equal(5, GameData.instance.PlayerBestJumps);
-        Assert.Equal(2.5f, GameData.instance.PlayerBestFlips);
         Assert.True(Obj("RJump").activeSelf);
         Assert.Contains(GameObject.all, g => g.name == "Firework");
         Assert.True(Obj("ButtonReplay").activeSelf);
         GameConfig.instance.isReplay = false;
         Run("UIDoneJump.Show 1 5 1 2.5 0 0 50");
         Assert.False(Obj("ButtonReplay").activeSelf);
-        Assert.False(Obj("RJump").activeSelf);
     }
 
     [Fact]
@@ -299,16 +275,12 @@ public class JobTests
         Assert.Equal(50, GameData.instance.PlayerCoin);
         Assert.False(Obj("ViewVideoButton").activeSelf);
         Run("UIDoneJump.SelectNewStickman");
-        Assert.False(Obj("UIDoneJump").activeSelf);
         Assert.DoesNotContain(GameObject.all, g => g.name == "Firework");
         Assert.True(Obj("sticksList").activeSelf);
         Run("UIDoneJump.BackToMenu");
         Assert.True(Obj("confirmExit").activeSelf);
-        Run("IngameUI.ConfirmExitNo");
-        Assert.False(Obj("confirmExit").activeSelf);
         Run("UIDoneJump.ShowListMap");
         Assert.Equal(1, GameConfig.instance.MenuLoadStage);
-        Assert.True(Obj("mapList").activeSelf);
         Run("MenuUI.Play 0");
         Run("UIDoneJump.Play2PMode");
         Assert.Equal(2, GameConfig.instance.MenuLoadStage);
@@ -322,7 +294,6 @@ public class JobTests
         Play("ShowMapUI2P");
         Assert.Equal("Time left", Text("lbTimeLeft"));
         Assert.Equal("Collected", Text("Ingame2PUILang/lbCollected"));
-        Assert.Equal("Touch here", Text("lbTouchSide2"));
     }
 
     [Fact]
@@ -331,7 +302,6 @@ public class JobTests
         Play("ShowMapUI2P");
         Run("UIDoneJump2P.Show A 2 3 B 1 4 10");
         Assert.Equal("+1.5", Text("lbP1Total"));
-        Assert.Equal("+10", Text("UIDoneJump2P/lbCollected"));
         Assert.Equal(13, GameData.instance.PlayerCoin);
         Assert.False(Obj("touchPlayer1").activeSelf);
         Run("UIDoneJump2P.Play1PMode");

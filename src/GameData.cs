@@ -58,7 +58,7 @@ public class GameData
 
     public bool CheckHasStickman(int id)
     {
-        return PlayerPrefs.GetInt("Stickman" + id, id == 0 ? 1 : 0) == 1;
+        return Owned("Stickman", id);
     }
 
     public void UnlockStickman(int id)
@@ -73,11 +73,17 @@ public class GameData
 
     public bool CheckHasTuck(int id)
     {
-        return PlayerPrefs.GetInt("Tuck" + id, id == 0 ? 1 : 0) == 1;
+        return Owned("Tuck", id);
     }
 
     public void UnlockTuck(int id)
     {
         PlayerPrefs.SetInt("Tuck" + id, 1);
+    }
+
+    // the first stickman and the first trick are owned from the start
+    bool Owned(string kind, int id)
+    {
+        return PlayerPrefs.GetInt(kind + id, id == 0 ? 1 : 0) == 1;
     }
 }

@@ -25,11 +25,11 @@ public class StickmanItem : ShopItem {
         this.connectedID = connectedID;
         stickName.text = name;
         stickDesc.text = string.Empty;
-        int i = GameplayController.instance.gConfig.Language;
+        int language = GameplayController.instance.gConfig.Language;
 
-        lbDiff.text = MultiLanguage.INGAME_DIFFICULTY[i] + ":";
-        lbJump.text = MultiLanguage.INGAME_JUMPTYPE[i] + ":";
-        lbRotate.text = MultiLanguage.INGAME_ROTATE[i] + ":";
+        lbDiff.text = MultiLanguage.INGAME_DIFFICULTY[language] + ":";
+        lbJump.text = MultiLanguage.INGAME_JUMPTYPE[language] + ":";
+        lbRotate.text = MultiLanguage.INGAME_ROTATE[language] + ":";
 
 
         price = GameData.instance.GetStickmanPrice(this.connectedID);
@@ -68,28 +68,28 @@ public class StickmanItem : ShopItem {
 
         switch(diff)
         {
-            case 0: Difficulty.text = MultiLanguage.DIFFICULTY_EASY[i];
+            case 0: Difficulty.text = MultiLanguage.DIFFICULTY_EASY[language];
                 break;
-            case 1: Difficulty.text = MultiLanguage.DIFFICULTY_MEDIUM[i];
+            case 1: Difficulty.text = MultiLanguage.DIFFICULTY_MEDIUM[language];
                 break;
-            case 2: Difficulty.text = MultiLanguage.DIFFICULTY_HARD[i];
+            case 2: Difficulty.text = MultiLanguage.DIFFICULTY_HARD[language];
                 break;
         }
 
         if (jump < 4)
-            Jump.text = MultiLanguage.JUMP_UNSTABLE[i];
+            Jump.text = MultiLanguage.JUMP_UNSTABLE[language];
         else if (jump > 6)
-            Jump.text = MultiLanguage.JUMP_ATHLETIC[i];
+            Jump.text = MultiLanguage.JUMP_ATHLETIC[language];
         else
-            Jump.text = MultiLanguage.JUMP_LEAPING[i];
+            Jump.text = MultiLanguage.JUMP_LEAPING[language];
 
 
         if (rot < 4)
-            Rotate.text = MultiLanguage.ROTATE_NORMAL[i];
+            Rotate.text = MultiLanguage.ROTATE_NORMAL[language];
         else if (rot > 6)
-            Rotate.text = MultiLanguage.ROTATE_SLUGGISH[i];
+            Rotate.text = MultiLanguage.ROTATE_SLUGGISH[language];
         else
-            Rotate.text = MultiLanguage.ROTATE_BLOODYFAST[i];
+            Rotate.text = MultiLanguage.ROTATE_BLOODYFAST[language];
 
         if(GameData.instance.CheckHasStickman(this.connectedID) == false)
         {

@@ -96,12 +96,12 @@ public class StickmanItem : ShopItem {
            
             stickIconBG.spriteName = "khung-nv";
             stickNameBG.spriteName = "ten-trick";
-            Lock.gameObject.SetActive(true);
+            Lock.SetActive(true);
             
         }
         else
         {
-            Lock.gameObject.SetActive(false);
+            Lock.SetActive(false);
             if (GameConfig.instance.currentStickmanID == this.connectedID)
             {
                 stickIconBG.spriteName = "chonnv1";
@@ -134,7 +134,7 @@ public class StickmanItem : ShopItem {
         {
             GameData.instance.PlayerCoin -= price;
             GameData.instance.UnlockStickman(connectedID);
-            Lock.gameObject.SetActive(false);
+            Lock.SetActive(false);
         }
     }
 }

@@ -148,15 +148,15 @@ public class MenuUI : MonoBehaviour
 
     public void WatchVideo()
     {
-        int ms = int.Parse(gData.DayWatchVideo.Split(':')[3]);
+        int cs = int.Parse(gData.DayWatchVideo.Split(':')[3]);
         DateTime today = DateTime.Now;
-        ms += 1;
+        cs += 1;
         FindObjectOfType<VideoPlayAddCoins>().PlayVideo(0);
-        if (ms >= 5)
+        if (cs >= 5)
         {
             buttonViewVideo.SetActive(false);
         }
-        gData.DayWatchVideo = today.Day + ":" + today.Month + ":" + today.Year + ":" + ms;
+        gData.DayWatchVideo = today.Day + ":" + today.Month + ":" + today.Year + ":" + cs;
     }
     public void Sound()
     {

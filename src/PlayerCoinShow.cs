@@ -29,7 +29,7 @@ public class PlayerCoinShow : MonoBehaviour {
         while (oldCoin < newCoin)
         {
             oldCoin += step;
-            SoundManager.instance.AnXu();
+            SoundManager.instance.CoinTick();
             LabelPlayerCoin.text = oldCoin + "";
             yield return new WaitForFixedUpdate();
         }

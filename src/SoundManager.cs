@@ -41,7 +41,7 @@ public class SoundManager : MonoBehaviour
         Play(buttonPlay);
     }
 
-    public void AnXu()
+    public void CoinTick()
     {
         Play(coin);
     }

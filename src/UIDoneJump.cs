@@ -80,10 +80,10 @@ public class UIDoneJump : MonoBehaviour {
     IEnumerator ShowFireWorks()
     {
         Debug.Log("show fireworks");
-        int rd = Random.Range(7, 12);
+        int numFireworks = Random.Range(7, 12);
         float camOrtho = GameplayController.instance.camera.GetComponent<Camera>().orthographicSize;
         Vector2 camPos = GameplayController.instance.camera.transform.position;
-        for (int i = 0; i < rd; i++)
+        for (int i = 0; i < numFireworks; i++)
         {
             GameplayController.instance.ShowFireworks(new Vector3(camPos.x + Random.Range(-camOrtho, camOrtho), camPos.y + Random.Range(camOrtho * 0.5f, camOrtho * 1.25f), 0));
             SoundManager.instance.Fireworks();

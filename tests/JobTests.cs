@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job of shared/JOBS.md, driven through the scenes that example/ builds, then the rules they rest on.
+// One test a job, driven through the scenes that example/ builds, then the rules they rest on.
 public class JobTests
 {
     static string today = DateTime.Now.Day + ":" + DateTime.Now.Month + ":" + DateTime.Now.Year;
